@@ -14,9 +14,9 @@ namespace Common
         static extern Int32
         SendMessage(IntPtr hwnd, Int32 msg, Int32 wparam, [MarshalAs(UnmanagedType.LPWStr)] string lparam);
 
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         static extern bool
-        SendMessage(IntPtr hWnd, int Msg, int wParam, StringBuilder lParam);
+        SendMessage(IntPtr hWnd, int Msg, StringBuilder wParam, int lParam);
 
         [DllImport("user32.dll")]
         static extern bool GetComboBoxInfo(IntPtr hWnd, ref ComboBoxInfo pcbi);
@@ -63,7 +63,7 @@ namespace Common
         public static string GetCueText(Control control)
         {
             StringBuilder sbText = new StringBuilder(256);
-            SendMessage(control.Handle, EM_GETCUEBANNER, 0, sbText);
+            SendMessage(control.Handle, EM_GETCUEBANNER, sbText, sbText.Capacity);
             return sbText.ToString();
         }
     }
