@@ -39,7 +39,7 @@ namespace Common.HelperClass
             foreach (char b in cc)
             {
                 string val = Convert.ToString((int)b, 16).TrimStart(new char[] { '0' });
-                string rv = string.Format("{0}{1}", string.Format("00{0}", Convert.ToString((int)b)).Substring(0, 2), string.Format("0000{0}", val).Substring(0, 4));
+                string rv = string.Format("{0}{1}", string.Format("00{0}", Convert.ToString((int)b)).Substring(Convert.ToString((int)b).Length, 2), string.Format("0000{0}", val).Substring(val.Length, 4));
                 sb.Append(rv);
             }
             return sb.ToString();
