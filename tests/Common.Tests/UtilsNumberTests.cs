@@ -1,0 +1,53 @@
+using System;
+using Common.HelperClass;
+using Xunit;
+
+namespace Common.Tests
+{
+    public class UtilsNumberTests
+    {
+        [Fact]
+        public void NumberParsing()
+        {
+            Assert.Equal(12, Utils.StrToInt("12.9", 5));
+            Assert.Equal(-3, Utils.StrToInt("-3", 5));
+            Assert.Equal(5, Utils.StrToInt(null, 5));
+            Assert.Throws<FormatException>(() => Utils.StrToInt(".5", 5));
+            Assert.Equal(9999999999L, Utils.StrToLong("9999999999.9", 5));
+            Assert.Equal(5L, Utils.StrToLong("", 5));
+
+            Assert.Equal(1000d, "1e3".ConvertToDouble());
+            Assert.Equal(0d, "abc".ConvertToDouble());
+            Assert.Equal(0d, ((string)null).ConvertToDouble());
+
+            Assert.Equal(125, "-12.5".ConvertToIntSafe());
+            Assert.Equal(0, "abc".ConvertToIntSafe());
+            Assert.Equal(0, "99999999999".ConvertToIntSafe());
+            Assert.Equal(99999999999L, "99999999999".ConvertToInt64Safe());
+            Assert.Equal(0L, "99999999999999999999".ConvertToInt64Safe());
+            Assert.Equal(0L, ((string)null).ConvertToInt64Safe());
+        }
+
+        [Fact]
+        public void TimeStampAndTimeAreInversesInMilliseconds()
+        {
+            DateTime time = new DateTime(2020, 5, 6, 7, 8, 9, 123);
+
+            Assert.Equal("1500", Utils.GetTimeStamp(new DateTime(1970, 1, 1, 0, 0, 1, 500)));
+            // GetTime counts from the epoch shifted into the machine's time zone.
+            DateTime epoch = Utils.GetTime("");
+            Assert.Equal(TimeSpan.FromMilliseconds(1500), Utils.GetTime("1500") - epoch);
+            Assert.Equal(time - new DateTime(1970, 1, 1), Utils.GetTime(Utils.GetTimeStamp(time)) - epoch);
+            Assert.Throws<FormatException>(() => Utils.GetTime("abc"));
+        }
+
+        [Fact]
+        public void RandomNumberInRange()
+        {
+            for (int i = 0; i < 20; i++)
+                Assert.InRange(Utils.GetRandomNumber(5, 8), 5, 7);
+            Assert.Equal(3, Utils.GetRandomNumber(3, 3));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Utils.GetRandomNumber(5, 1));
+        }
+    }
+}
