@@ -47,8 +47,8 @@ namespace Common.HelperClass
         /// <returns></returns>
         public static string GetMD5HashFromFile(string fileName)
         {
-            // Opens for read and write, so a read-only or locked file throws.
-            FileStream file = new FileStream(fileName, FileMode.Open);
+            // Opens for reading only, so a read-only file, or one another reader holds, can be hashed.
+            FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             byte[] retVal = md5.ComputeHash(file);
             file.Close();

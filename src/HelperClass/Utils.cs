@@ -790,9 +790,8 @@ namespace Common.HelperClass
         /// <returns></returns>
         public static string GetMD5HashFromFile(string fileName)
         {
-            // FileMode.Open with no access argument opens for read and write, so a read-only or
-            // write-locked file throws. The result is 32 lowercase hex chars.
-            FileStream file = new FileStream(fileName, System.IO.FileMode.Open);
+            // The file is opened for reading only. The result is 32 lowercase hex chars.
+            FileStream file = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.Read);
             System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             byte[] retVal = md5.ComputeHash(file);
             file.Close();

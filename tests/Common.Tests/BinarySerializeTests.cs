@@ -46,6 +46,12 @@ namespace Common.Tests
 
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utils.GetMD5HashFromFile(file));
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", BinarySerialize<ZhiTongCheModel>.GetMD5HashFromFile(file));
+            // Another reader that shares the file for reading only.
+            using (File.OpenRead(file))
+            {
+                Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utils.GetMD5HashFromFile(file));
+                Assert.Equal("900150983cd24fb0d6963f7d28e17f72", BinarySerialize<ZhiTongCheModel>.GetMD5HashFromFile(file));
+            }
         }
     }
 }
