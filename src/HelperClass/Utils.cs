@@ -67,7 +67,7 @@ namespace Common.HelperClass
                 {
                     c2[k] = '-';
                 }
-                str = str.Replace(@"-", string.Join(@" ", c2));
+                str = str.Replace(@"-", @" ");
             }
             string[] ss = str.Trim().Split(new char[] { ' ' });
             char[] c = new char[ss.Length];

@@ -28,6 +28,7 @@ namespace Common.Tests
 
             Assert.Equal("AB", "41 42".FromUnicodeString());
             Assert.Equal("A\0B", "41  42".FromUnicodeString());
+            Assert.Equal("ABC", "41-42-43".FromUnicodeString());
             Assert.Throws<FormatException>(() => "4G".FromUnicodeString());
 
             Assert.Equal("AB", Utils.UnicodeToUTF8("00410042"));
