@@ -290,9 +290,9 @@ namespace Common.HelperClass
         public static string GetTimeStamp(DateTime time)
         {
             // 621355968000000000 is the tick count of 1970-01-01. Dividing by 10000 turns 100 ns
-            // ticks into milliseconds, so one second past the epoch gives "1000". Ticks are used
-            // as given, with no UTC conversion.
-            return ((time.Ticks - 621355968000000000) / 10000).ToString();
+            // ticks into milliseconds, so one second past the epoch gives "1000". The time is
+            // converted to UTC first.
+            return ((time.ToUniversalTime().Ticks - 621355968000000000) / 10000).ToString();
         }
 
         /// <summary>
@@ -301,8 +301,8 @@ namespace Common.HelperClass
         /// <returns></returns>
         public static DateTime GetTime(string timeStamp)
         {
-            // The epoch is taken as UTC midnight and shifted into the machine's current time zone.
-            DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            // The epoch is UTC midnight; the result is shifted into the machine's time zone.
+            DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
             // Appending "0000" multiplies by 10000, reading the input as milliseconds: "1000"
             // becomes 10,000,000 ticks, which is one second. "" yields the epoch, and non-numeric
@@ -311,7 +311,7 @@ namespace Common.HelperClass
 
             TimeSpan toNow = new TimeSpan(lTime);
 
-            return dtStart.Add(toNow);
+            return dtStart.Add(toNow).ToLocalTime();
 
         }
 

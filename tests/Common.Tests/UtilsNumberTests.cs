@@ -32,12 +32,13 @@ namespace Common.Tests
         public void TimeStampAndTimeAreInversesInMilliseconds()
         {
             DateTime time = new DateTime(2020, 5, 6, 7, 8, 9, 123);
+            DateTime second = new DateTime(1970, 1, 1, 0, 0, 1, 500, DateTimeKind.Utc);
 
-            Assert.Equal("1500", Utils.GetTimeStamp(new DateTime(1970, 1, 1, 0, 0, 1, 500)));
-            // GetTime counts from the epoch shifted into the machine's time zone.
-            DateTime epoch = Utils.GetTime("");
-            Assert.Equal(TimeSpan.FromMilliseconds(1500), Utils.GetTime("1500") - epoch);
-            Assert.Equal(time - new DateTime(1970, 1, 1), Utils.GetTime(Utils.GetTimeStamp(time)) - epoch);
+            Assert.Equal("1500", Utils.GetTimeStamp(second));
+            // A local time counts from the same UTC epoch, whatever the machine's time zone.
+            Assert.Equal("1500", Utils.GetTimeStamp(second.ToLocalTime()));
+            Assert.Equal(second.ToLocalTime(), Utils.GetTime("1500"));
+            Assert.Equal(time, Utils.GetTime(Utils.GetTimeStamp(time)));
             Assert.Throws<FormatException>(() => Utils.GetTime("abc"));
         }
 
