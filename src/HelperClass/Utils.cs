@@ -233,34 +233,34 @@ namespace Common.HelperClass
 
                 }
 
-                switch (gmt.Substring(0, 3).ToUpper())
+                switch (gmt.Substring(0, 3))
                 {
                     case "Mon":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Tue":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Wed":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Thu":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Fri":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Sat":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                     case "Sun":
-                        pattern = "dd/MMM/yyyy:HH:mm:ss"; // 31/Aug/2005:11:01:55
+                        pattern = "dd MMM yyyy HH:mm:ss"; // 11 Sep 2005 04:56:40
                         break;
                 }
 
 
-                gmt = gmt.Substring("Sun, 11 Sep 2005 04:56:40 GMT".Length / 3 * 2,
-                                 "Sun, 11 Sep 2005 04:56:40 GMT".Length / 3);
+                gmt = gmt.Substring("Sun, ".Length,
+                                 "11 Sep 2005 04:56:40".Length);
 
                 dt = DateTime.ParseExact(gmt, pattern, System.Globalization.CultureInfo.InvariantCulture);
             }
@@ -268,9 +268,9 @@ namespace Common.HelperClass
             {
             }
 
-            // Any exception above is swallowed and falls back to today's date. On this path the
-            // time of day is dropped.
-            return dt.Date.ToLocalTime();
+            // Any exception above is swallowed and falls back to today's date. A parsed GMT time is
+            // turned into local time before the time of day is dropped.
+            return dt.ToLocalTime().Date;
         }
         #endregion
 

@@ -43,6 +43,13 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void GmtDateBecomesLocalDate()
+        {
+            Assert.Equal(new DateTime(2005, 9, 11, 4, 56, 40, DateTimeKind.Utc).ToLocalTime().Date,
+                Utils.GMT2Local("Sun, 11 Sep 2005 04:56:40 GMT"));
+        }
+
+        [Fact]
         public void RandomNumberInRange()
         {
             for (int i = 0; i < 20; i++)
