@@ -490,6 +490,7 @@ namespace Common.HelperClass
                     for (int j = 0; j < acookies.Length; j++)
                     {
                         int cpos = acookies[j].IndexOf("=");
+                        if (cpos == -1) continue;
                         String cookiename = acookies[j].Substring(0, cpos);
                         // Segments after a ';' start with a space, hence the Trim. Each named
                         // cookie is rewritten with an empty value.
@@ -521,6 +522,7 @@ namespace Common.HelperClass
                     for (int j = 0; j < acookies.Length; j++)
                     {
                         int cpos = acookies[j].IndexOf("=");
+                        if (cpos == -1) continue;
                         String cookiename = acookies[j].Substring(0, cpos);
                         if (cookiename.Trim().Length > 0)
                         {
