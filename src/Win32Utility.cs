@@ -47,16 +47,16 @@ namespace Common
         {
             // wParam 0 hides the hint once the control has focus. Reading Handle creates the
             // window handle if it does not exist yet.
-            Int32 textfieldstringarg = SendMessage(control.Handle, EM_SETCUEBANNER, 0, text);
+            SendMessage(control.Handle, EM_SETCUEBANNER, 0, text);
         }
 
-        private static ComboBoxInfo GetComboBoxInfo(Control a)
+        private static ComboBoxInfo GetComboBoxInfo(Control control)
         {
             ComboBoxInfo comboBoxInfo = new ComboBoxInfo();
-                // Size must hold the struct's own size before the call, and the field order must
-                // match the native layout.
-                comboBoxInfo.Size = Marshal.SizeOf(comboBoxInfo);
-            bool toGet = GetComboBoxInfo(a.Handle, ref comboBoxInfo); 
+            // Size must hold the struct's own size before the call, and the field order must
+            // match the native layout.
+            comboBoxInfo.Size = Marshal.SizeOf(comboBoxInfo);
+            GetComboBoxInfo(control.Handle, ref comboBoxInfo);
             return comboBoxInfo;
         }
 
