@@ -59,14 +59,6 @@ namespace Common.HelperClass
 
             if (str.IndexOf(@" ") == -1)
             {
-                int intlen = str.Length - str.Replace(@"-", string.Empty).Length;
-
-                char[] c2 = new char[intlen];
-
-                for (int k = 0; k < intlen; k++)
-                {
-                    c2[k] = '-';
-                }
                 str = str.Replace(@"-", @" ");
             }
             string[] ss = str.Trim().Split(new char[] { ' ' });
@@ -79,8 +71,7 @@ namespace Common.HelperClass
                 if (!string.IsNullOrEmpty(ss[i]))
                     c[i] = (char)Convert.ToInt32(ss[i], 16);
             }
-            string re = new string(c);
-            return re;
+            return new string(c);
         }
 
         #endregion
