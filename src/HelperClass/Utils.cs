@@ -34,12 +34,11 @@ namespace Common.HelperClass
 
             if (string.IsNullOrEmpty(str))
                 return str;
-            char[] cc = str.ToCharArray();
             StringBuilder sb = new StringBuilder();
-            foreach (char b in cc)
+            foreach (char c in str)
             {
-                string val = Convert.ToString((int)b, 16).TrimStart(new char[] { '0' });
-                string rv = string.Format("{0}{1}", string.Format("00{0}", Convert.ToString((int)b)).Substring(Convert.ToString((int)b).Length, 2), string.Format("0000{0}", val).Substring(val.Length, 4));
+                string val = Convert.ToString((int)c, 16).TrimStart(new char[] { '0' });
+                string rv = string.Format("{0}{1}", string.Format("00{0}", Convert.ToString((int)c)).Substring(Convert.ToString((int)c).Length, 2), string.Format("0000{0}", val).Substring(val.Length, 4));
                 sb.Append(rv);
             }
             return sb.ToString();
@@ -280,10 +279,10 @@ namespace Common.HelperClass
         /// <returns></returns>
         public static string GetTimeStamp(DateTime time)
         {
-            // 621355968000000000 is the tick count of 1970-01-01. Dividing by 10000 turns 100 ns
-            // ticks into milliseconds, so one second past the epoch gives "1000". The time is
-            // converted to UTC first.
-            return ((time.ToUniversalTime().Ticks - 621355968000000000) / 10000).ToString();
+            // 621355968000000000 is the tick count of 1970-01-01. Dividing by TicksPerMillisecond
+            // turns 100 ns ticks into milliseconds, so one second past the epoch gives "1000". The
+            // time is converted to UTC first.
+            return ((time.ToUniversalTime().Ticks - 621355968000000000) / TimeSpan.TicksPerMillisecond).ToString();
         }
 
         /// <summary>
@@ -317,14 +316,12 @@ namespace Common.HelperClass
         public static int GetStringLength(string text)
         {
 
-            int len = -1;
             int strlen = text.Length;
             // Counts bytes in the ANSI code page, where a wide char takes two bytes; each extra
             // byte adds half, truncated. On a double-byte page, "a中文" has 3 chars and 5 bytes, so
             // (5 - 3) / 2 + 3 = 4. Null throws.
             int alllen = System.Text.Encoding.Default.GetByteCount(text);
-            len = (alllen - strlen) / 2 + strlen;
-            return len;
+            return (alllen - strlen) / 2 + strlen;
 
         }
         #endregion
@@ -595,8 +592,8 @@ namespace Common.HelperClass
         /// <returns></returns>
         public static string GetCookies(string url)
         {
-            uint bufSize = 8191;
-            StringBuilder sb = new StringBuilder((int)bufSize);
+            int bufSize = 8191;
+            StringBuilder sb = new StringBuilder(bufSize);
             uint size = (uint)sb.Capacity;
             InternetGetCookieEx(url, null, sb, ref size, INTERNET_COOKIE_HTTPONLY, IntPtr.Zero);
             return sb.ToString();
@@ -616,7 +613,7 @@ namespace Common.HelperClass
             // int arithmetic wraps silently in the seed, and the GUID hash keeps calls made in the
             // same tick from sharing a seed. Next excludes max, returns min when min equals max,
             // and throws when min is greater.
-            Random r = new Random((int)min * (int)max * (int)DateTime.Now.Ticks + Guid.NewGuid().ToString().GetHashCode());
+            Random r = new Random(min * max * (int)DateTime.Now.Ticks + Guid.NewGuid().ToString().GetHashCode());
             return r.Next(min, max);
         }
 
