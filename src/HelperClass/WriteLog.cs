@@ -43,8 +43,7 @@ namespace Common.HelperClass
         /// <returns></returns>
         private static string GetOSName()
         {
-            string name = ComputerInfo.OSFriendlyName();
-            return name;
+            return ComputerInfo.OSFriendlyName();
         }
         /// <summary>
         /// 操作系统类型
@@ -52,8 +51,7 @@ namespace Common.HelperClass
         /// <returns></returns>
         private static string GetOSType()
         {
-            string osarchitecture = ComputerInfo.GetOSArchitecture();
-            return osarchitecture;
+            return ComputerInfo.GetOSArchitecture();
         }
         private static string GetSystemVersion()
         {
